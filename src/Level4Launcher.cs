@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Toggles this object; remove hides it.
+/// </summary>
+public class Level4Launcher : MonoBehaviour
+{
+    public void Start()
+    {
+        gameObject.SetActive(true);
+    }
+
+    public void remove()
+    {
+        gameObject.SetActive(false);
+    }
+}
