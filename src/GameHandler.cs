@@ -13,7 +13,7 @@ public class GameHandler : MonoBehaviour
     /// </summary>
     private float php = 1f;
     /// <summary>
-    /// Static, so it outlives scene loads; GoToMenu resets it and Restart does not.
+    /// Static, so it outlives scene loads; GoToMenu and Restart reset it.
     /// </summary>
     public static bool gameHasEnded = false;
     private float healthRegen;
@@ -215,8 +215,10 @@ public class GameHandler : MonoBehaviour
 
     public void Restart()
     {
-        // Does not reset timeScale or gameHasEnded.
+        // Time resumes and the game is no longer over, as in GoToMenu.
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);
+        Time.timeScale = 1f;
+        gameHasEnded = false;
         gameOverScreen.SetActive(false);
         activeGameScreen.SetActive(true);
     }
@@ -253,8 +255,12 @@ public class GameHandler : MonoBehaviour
 
     public void LoadPlayer()
     {
-        // Fields copied from PlayerData onto this handler.
+        // Fields copied from PlayerData onto this handler; with no save yet they stay as they are.
         PlayerData data = SaveSystem.LoadPlayer();
+        if (data == null)
+        {
+            return;
+        }
 
         atkSpdLVL = data.weaponLVL;
         HPRgnLVL = data.hpRegen;

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Survives scene loads as a single instance; a second copy removes only this component, and its
-/// GameObject stays.
+/// GameObject stays in its own scene.
 /// </summary>
 public class GameSaveManager : MonoBehaviour
 {
@@ -23,10 +23,10 @@ public class GameSaveManager : MonoBehaviour
         else if (instance != this)
         {
             Destroy(this);
+            return;
         }
 
-        // Still runs after Destroy(this) for a duplicate, so the duplicate's GameObject is also
-        // kept across scenes.
+        // Only the instance that stays is kept across scenes.
         DontDestroyOnLoad(this);
     }
 

@@ -23,9 +23,8 @@ public class lookPoint : MonoBehaviour
     {
         playerLookx = playerLookSpot.position.x;
 
-        // Both axes must be non-zero, so a purely horizontal or vertical push leaves the point
-        // where it last was.
-        if (looking.Vertical != 0 && looking.Horizontal != 0)
+        // Any push moves the point; with the stick released it stays where it last was.
+        if (looking.Vertical != 0 || looking.Horizontal != 0)
         {
             mine.position = new Vector3(playerLookSpot.position.x + looking.Horizontal, playerLookSpot.position.y + looking.Vertical, 0);
         }
