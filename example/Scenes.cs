@@ -16,8 +16,14 @@ public static class Scenes
     /// </summary>
     public static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 
+    /// <summary>
+    /// The project's mixer asset, the same in every scene.
+    /// </summary>
+    static readonly AudioMixer mixer = new AudioMixer();
+
     public static void Register()
     {
+        mixer.SetFloat("Volume", 0f);
         Engine.AddScene("MainMenu", Menu);
         Engine.AddScene("LVL1", Level<spawnGrouping>("greenArmorEn"));
         Engine.AddScene("LVL2", Level<SpawnGrouping2>("EnemyLogic2"));
@@ -39,8 +45,7 @@ public static class Scenes
         Make("Options").AddComponent<closeOptions>().gameObject.SetActive(false);
         settingsMenu settings = Make("Settings").AddComponent<settingsMenu>();
         settings.gm = gm;
-        settings.audioMixer = new AudioMixer();
-        settings.audioMixer.SetFloat("Volume", 0f);
+        settings.audioMixer = mixer;
         overAllStats shop = Make("Shop").AddComponent<overAllStats>();
         shop.gm = gm;
         shop.armorLVLTXT = Label("ArmorLevel", shop.transform);
