@@ -84,7 +84,7 @@ public class JobTests : Play
         Do("stick move 0 0");
         for (int i = 0; i < 5; i++)
         {
-            Kill("greenArmorEn");
+            Kill();
         }
         Do("click Player MoveUpg", "wait 0.02");
         Assert.Equal("0", Text("Points"));
@@ -179,7 +179,7 @@ public class JobTests : Play
     public void Job11_HealthAndGameOver()
     {
         Do("click Menu PlayLVL1", "wait 0.02");
-        Kill("greenArmorEn");
+        Kill();
         Find("_GM").SendMessage("ptd", 1f);
         Do("wait 0.1");
         Assert.Equal(0f, Health);

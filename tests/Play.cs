@@ -132,10 +132,10 @@ public abstract class Play : IDisposable
     }
 
     /// <summary>
-    /// Spawns the enemy far from the player with a bullet on it, and waits out its death.
+    /// Spawns a greenArmorEn far from the player with a bullet on it, and waits out its death.
     /// </summary>
-    protected static void Kill(string enemy)
+    protected static void Kill()
     {
-        Do($"spawn {enemy} 30 30", "spawn Bullet 30 30", "wait 0.6");
+        Do("spawn greenArmorEn 30 30", "spawn Bullet 30 30", "wait 0.6");
     }
 }
