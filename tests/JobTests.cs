@@ -17,8 +17,8 @@ public class JobTests : Play
         Assert.Single(log, line => line == "SaveState not Found New one Created");
         Assert.DoesNotContain(log, line => line.Contains("NullReferenceException"));
         string save = Path.Combine(folder, "player");
-        Assert.Equal(1, JsonUtility.FromJson<PlayerData>(File.ReadAllText(save)).hpRegen);
-        Assert.Equal(0, JsonUtility.FromJson<PlayerData>(File.ReadAllText(save)).currentStoreCredit);
+        PlayerData saved = SaveSystem.LoadPlayer();
+        Assert.Equal(new[] { 1, 1, 1, 0 }, new[] { saved.hpRegen, saved.weaponLVL, saved.bootSpeed, saved.currentStoreCredit });
 
         LaunchWithSave(12345, 4);
         Do("wait 0.1");
@@ -31,7 +31,7 @@ public class JobTests : Play
         Do("wait 59.7");
         Assert.False(File.Exists(save));
         Do("wait 0.4");
-        Assert.Equal(12345, JsonUtility.FromJson<PlayerData>(File.ReadAllText(save)).currentStoreCredit);
+        Assert.Equal(12345, SaveSystem.LoadPlayer().currentStoreCredit);
     }
 
     [Fact]
@@ -64,7 +64,7 @@ public class JobTests : Play
         Assert.Equal(new[] { 2, 2, 2, 0 }, new[] { Handler.HPRgnLVL, Handler.atkSpdLVL, Handler.moveSpdLVL, Handler.currentStoreCredit });
         Assert.Equal(new[] { "LVL2", "UPG 20K", "LVL2", "UPG 20K", "LVL 2", "UPG 20k", "CASH:0" },
             new[] { "ArmorLevel", "ArmorCost", "WeaponLevel", "WeaponCost", "ThrusterLevel", "ThrusterCost", "Cash" }.Select(Text));
-        PlayerData saved = JsonUtility.FromJson<PlayerData>(File.ReadAllText(Path.Combine(folder, "player")));
+        PlayerData saved = SaveSystem.LoadPlayer();
         Assert.Equal(new[] { 2, 2, 2, 0 }, new[] { saved.hpRegen, saved.weaponLVL, saved.bootSpeed, saved.currentStoreCredit });
     }
 
@@ -187,7 +187,7 @@ public class JobTests : Play
         Assert.Equal("SCORE:50", Text("FinalScore"));
         Assert.False(Find("Sound").GetComponent<AudioSource>().isPlaying);
         Assert.Equal(0f, Time.timeScale);
-        Assert.Equal(50, JsonUtility.FromJson<PlayerData>(File.ReadAllText(Path.Combine(folder, "player"))).currentStoreCredit);
+        Assert.Equal(50, SaveSystem.LoadPlayer().currentStoreCredit);
     }
 
     [Fact]
