@@ -53,10 +53,15 @@ public class EnemyLogic2 : MonoBehaviour
 
     void FixedUpdate()
     {
-        // This only turns the shield on. At level 1, HP is 1, so the shield stays off there.
+        // The shield shows while HP is 2 or more and hides below that. At level 1, HP is 1, so the
+        // shield stays off there.
         if (HP >= 2)
         {
             shield.SetActive(true);
+        }
+        else
+        {
+            shield.SetActive(false);
         }
 
         // Stats are fixed by the level seen on the first physics step, and updatedToDiff stops

@@ -71,9 +71,12 @@ public class EnemyLogic3 : MonoBehaviour
         // SHIELD
         if (HP >= 2)
         {
-            // The shield is only ever switched on here, so it stays visible after HP drops below
-            // 2.
+            // Shown while HP is 2 or more, hidden once it drops below 2.
             shield.SetActive(true);
+        }
+        else
+        {
+            shield.SetActive(false);
         }
         // SHIELD END
 

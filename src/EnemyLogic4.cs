@@ -71,8 +71,12 @@ public class EnemyLogic4 : MonoBehaviour
         // SHIELD
         if (HP >= 2)
         {
-            // Never switched off, so the shield remains after HP drops below 2.
+            // Shown while HP is 2 or more, hidden once it drops below 2.
             shield.SetActive(true);
+        }
+        else
+        {
+            shield.SetActive(false);
         }
         // SHIELD END
 

@@ -59,10 +59,14 @@ public class EnemyLogic5 : MonoBehaviour
     void FixedUpdate()
     {
 
-        // This only turns the shield on. Nothing here switches it off again when HP drops.
+        // The shield shows while HP is 2 or more and hides again when HP drops below 2.
         if (HP >= 2)
         {
             shield.SetActive(true);
+        }
+        else
+        {
+            shield.SetActive(false);
         }
         // Stats are fixed by the level seen on the first physics step, and updatedToDiff stops
         // later level rises from changing this enemy. A level below 1 matches no branch and keeps
