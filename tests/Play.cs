@@ -68,7 +68,7 @@ public abstract class Play : IDisposable
 
     protected static GameObject Find(string name)
     {
-        return Engine.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+        return GameObject.Find(name);
     }
 
     protected static int Count(string name)
